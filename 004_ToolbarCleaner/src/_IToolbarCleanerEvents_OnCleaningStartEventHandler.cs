@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace ToolbarCleaner
+{
+	/// <summary>
+	/// Not exposed to COM; runs when the native side begins cleaning.
+	/// </summary>
+	[ComVisible(false)]
+	public delegate void _IToolbarCleanerEvents_OnCleaningStartEventHandler();
+}

@@ -1,0 +1,248 @@
+namespace SecureEraser {
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    
+    
+    /// <summary>
+    /// Sink object that the runtime hands to the native connection point; each incoming event call
+    /// is forwarded to whichever delegate is set, and ignored while it is null.
+    /// </summary>
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed class _ISecureEraserEvents_SinkHelper : _ISecureEraserEvents {
+        
+        public _ISecureEraserEvents_OnErrorEventHandler m_OnErrorDelegate;
+        
+        public _ISecureEraserEvents_OnProgressEventHandler m_OnProgressDelegate;
+        
+        public _ISecureEraserEvents_OnAddItemFinishedEventHandler m_OnAddItemFinishedDelegate;
+        
+        public _ISecureEraserEvents_OnDeleteItemFinishedEventHandler m_OnDeleteItemFinishedDelegate;
+        
+        public _ISecureEraserEvents_OnClearAllEventHandler m_OnClearAllDelegate;
+        
+        public _ISecureEraserEvents_OnCleaningStartEventHandler m_OnCleaningStartDelegate;
+        
+        public _ISecureEraserEvents_OnCleaningFinishEventHandler m_OnCleaningFinishDelegate;
+        
+        /// <summary>
+        /// Connection cookie for this sink's Advise; zero means not yet connected. It must be kept
+        /// to undo the connection later.
+        /// </summary>
+        public int m_dwCookie;
+        
+        /// <summary>
+        /// Starts unconnected with no handlers, so every event is a no-op until a delegate is
+        /// assigned.
+        /// </summary>
+        internal _ISecureEraserEvents_SinkHelper() {
+            m_dwCookie = 0;
+            m_OnErrorDelegate = null;
+            m_OnProgressDelegate = null;
+            m_OnAddItemFinishedDelegate = null;
+            m_OnDeleteItemFinishedDelegate = null;
+            m_OnClearAllDelegate = null;
+            m_OnCleaningStartDelegate = null;
+            m_OnCleaningFinishDelegate = null;
+        }
+        
+        /// <summary>
+        /// The null check keeps an event with no subscriber from throwing back across the COM
+        /// boundary into the native caller.
+        /// </summary>
+        public void OnError(int a) {
+            if ((m_OnErrorDelegate != null)) {
+                m_OnErrorDelegate(a);
+            }
+        }
+        
+        /// <summary>
+        /// The item name arrives as a BSTR and is marshaled to a managed string before the handler
+        /// runs.
+        /// </summary>
+        public void OnProgress(string a, int b) {
+            if ((m_OnProgressDelegate != null)) {
+                m_OnProgressDelegate(a, b);
+            }
+        }
+        
+        /// <summary>
+        /// The handler gets the position the native queue assigned to the added item.
+        /// </summary>
+        public void OnAddItemFinished(uint a) {
+            if ((m_OnAddItemFinishedDelegate != null)) {
+                m_OnAddItemFinishedDelegate(a);
+            }
+        }
+        
+        public void OnDeleteItemFinished() {
+            if ((m_OnDeleteItemFinishedDelegate != null)) {
+                m_OnDeleteItemFinishedDelegate();
+            }
+        }
+        
+        public void OnClearAll() {
+            if ((m_OnClearAllDelegate != null)) {
+                m_OnClearAllDelegate();
+            }
+        }
+        
+        public void OnCleaningStart() {
+            if ((m_OnCleaningStartDelegate != null)) {
+                m_OnCleaningStartDelegate();
+            }
+        }
+        
+        /// <summary>
+        /// The flag is the Abort parameter of the event, so a handler can tell an aborted wipe from
+        /// a completed one.
+        /// </summary>
+        public void OnCleaningFinish(bool a) {
+            if ((m_OnCleaningFinishDelegate != null)) {
+                m_OnCleaningFinishDelegate(a);
+            }
+        }
+    }
+    
+    /// <summary>
+    /// ClassInterface(0) is ClassInterfaceType.None, so no class interface is generated; callers
+    /// reach the native object only through ISecureEraser and the events interface. The listed
+    /// source interface lets the runtime wire the event delegates to the native connection point.
+    /// </summary>
+    [ClassInterface(((short)(0)))]
+    [ComSourceInterfaces("SecureEraser._ISecureEraserEvents\0\0")]
+    [Guid("AAEEC235-3E42-4FE3-A1BD-9E71B07E1BAA")]
+    [TypeLibType(((short)(2)))]
+    [ComImport()]
+    public class CSecureEraserClass : ISecureEraser, CSecureEraser, _ISecureEraserEvents_Event {
+        
+        // Methods
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        public virtual extern void AddFile([MarshalAs(UnmanagedType.BStr)] [In()] string newVal, [In()] bool Multi);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        public virtual extern void AddFolder([MarshalAs(UnmanagedType.BStr)] [In()] string newVal, [In()] bool Multi);
+        
+        /// <summary>
+        /// Items are addressed by unsigned position, as reported by OnAddItemFinished.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(3)]
+        public virtual extern void DeleteItem([In()] uint newVal, [In()] bool Multi);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(4)]
+        public virtual extern void ClearAllList();
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(5)]
+        public virtual extern void CleaningStart([In()] uint newVal);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(6)]
+        public virtual extern void CleaningAbort();
+    }
+    
+    /// <summary>
+    /// TypeLibType 4160 combines the dual and dispatchable flags, so these methods can be reached
+    /// through the vtable or by DispId.
+    /// </summary>
+    [TypeLibType(((short)(4160)))]
+    [Guid("AA5987BB-61F5-4E94-92DE-B6E2A9A761AA")]
+    [ComImport()]
+    public interface ISecureEraser {
+        
+        // Methods
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        void AddFile([MarshalAs(UnmanagedType.BStr)] [In()] string newVal, [In()] bool Multi);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        void AddFolder([MarshalAs(UnmanagedType.BStr)] [In()] string newVal, [In()] bool Multi);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(3)]
+        void DeleteItem([In()] uint newVal, [In()] bool Multi);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(4)]
+        void ClearAllList();
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(5)]
+        void CleaningStart([In()] uint newVal);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(6)]
+        void CleaningAbort();
+    }
+    
+    /// <summary>
+    /// InterfaceType(2) is InterfaceIsIDispatch, so the native side raises these events by DISPID
+    /// through IDispatch::Invoke; each DispId here must match what the component fires, or that
+    /// event is silently dropped.
+    /// </summary>
+    [TypeLibType(((short)(4096)))]
+    [InterfaceType(((short)(2)))]
+    [Guid("AA02D3EF-0E4C-4B9A-8C9F-97CC6632DFAA")]
+    [ComImport()]
+    public interface _ISecureEraserEvents {
+        
+        // Methods
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(10)]
+        void OnError([In()] int error);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(20)]
+        void OnProgress([MarshalAs(UnmanagedType.BStr)] [In()] string itemName, [In()] int Progress);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(30)]
+        void OnAddItemFinished([In()] uint index);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(40)]
+        void OnDeleteItemFinished();
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(50)]
+        void OnClearAll();
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(60)]
+        void OnCleaningStart();
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(70)]
+        void OnCleaningFinish([In()] bool Abort);
+    }
+    
+    [ComVisible(false)]
+    public delegate void _ISecureEraserEvents_OnAddItemFinishedEventHandler([In()] uint index);
+    
+    [ComVisible(false)]
+    public delegate void _ISecureEraserEvents_OnCleaningFinishEventHandler([In()] bool Abort);
+    
+    [ComVisible(false)]
+    public delegate void _ISecureEraserEvents_OnCleaningStartEventHandler();
+    
+    [ComVisible(false)]
+    public delegate void _ISecureEraserEvents_OnClearAllEventHandler();
+    
+    [ComVisible(false)]
+    public delegate void _ISecureEraserEvents_OnDeleteItemFinishedEventHandler();
+    
+    [ComVisible(false)]
+    public delegate void _ISecureEraserEvents_OnErrorEventHandler([In()] int error);
+    
+    [ComVisible(false)]
+    public delegate void _ISecureEraserEvents_OnProgressEventHandler([MarshalAs(UnmanagedType.BStr)] [In()] string itemName, [In()] int Progress);
+}
