@@ -15,6 +15,16 @@ namespace BrowserJunkCleanerTest
         public Form1()
         {
             InitializeComponent();
+            m_Junk = new CIFileClass();
+            m_Junk.OnError += OnError;
+            m_Junk.OnScanStart += OnScanStart;
+            m_Junk.OnScaningItemChanged += OnScaningItemChanged;
+            m_Junk.OnScanFinish += OnScanFinish;
+            m_Junk.OnScanProgress += OnScanProgress;
+            m_Junk.OnCleanStart += OnCleanStart;
+            m_Junk.OnCleaningItemChanged += OnCleaningItemChanged;
+            m_Junk.OnCleanFinish += OnCleanFinish;
+            m_Junk.OnCleanProgress += OnCleanProgress;
         }
 
         private void bStart_Click(object sender, EventArgs e)

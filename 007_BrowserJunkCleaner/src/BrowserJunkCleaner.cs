@@ -140,40 +140,129 @@ namespace BrowserJunkCleaner
     /// interface, so events added through _IIFileEvents_Event are wired to sink helpers over
     /// connection points.
     /// </summary>
-    [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.ComSourceInterfaces("BrowserJunkCleaner._IIFileEvents\0\0")]
     [System.Runtime.InteropServices.TypeLibType(((short)(2)))]
     [System.Runtime.InteropServices.ClassInterface(((short)(0)))]
     [System.Runtime.InteropServices.Guid("CB3A5067-4D6A-4ED1-8484-415A1D649932")]
-    public class CIFileClass : BrowserJunkCleaner.IIFile, BrowserJunkCleaner.CIFile, BrowserJunkCleaner._IIFileEvents_Event
+    public class CIFileClass : CleanerComponents.JunkFileComponent<BrowserJunkCleaner._IIFileEvents>, BrowserJunkCleaner.IIFile, BrowserJunkCleaner.CIFile, BrowserJunkCleaner._IIFileEvents_Event
     {
         /// <summary>
         /// DispIds must match the component's type library. Dispatch calls are bound by these
         /// numbers, so renumbering one makes calls reach the wrong method or fail.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(1)]
-        public virtual extern void ScaningStart();
+        public virtual void ScaningStart()
+        {
+            StartScan();
+        }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(2)]
-        public virtual extern void ScaningAbort();
+        public virtual void ScaningAbort()
+        {
+            m_Abort = true;
+        }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(3)]
-        public virtual extern void CleaningStart();
+        public virtual void CleaningStart()
+        {
+            StartClean();
+        }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(4)]
-        public virtual extern void CleaningAbort();
+        public virtual void CleaningAbort()
+        {
+            m_Abort = true;
+        }
 
         /// <summary>
         /// DispId 25 does not follow 1 to 4 in sequence; it must stay as the type library defines
         /// it.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(25)]
-        public virtual extern void ClearParams();
+        public virtual void ClearParams()
+        {
+            cleanModeMask = 0;
+        }
+
+        /// <summary>
+        /// Cache (8), cookies (16) and history (32): every file in the folders of the categories
+        /// that cleanModeMask asks for.
+        /// </summary>
+        protected override void Search()
+        {
+            string[] folders = { "INetCache", "INetCookies", "History" };
+            for (int i = 0; i < folders.Length; i++)
+            {
+                int bit = 8 << i;
+                if ((cleanModeMask & bit) != 0)
+                    AddFiles(Location("LOCALAPPDATA", "Microsoft", "Windows", folders[i]), file => bit);
+            }
+        }
+
+        private BrowserJunkCleaner._IIFileEvents_Event m_Events;
+
+        /// <summary>
+        /// Every event goes through the provider, built on this object as its connection point
+        /// container, so the sink helpers carry them.
+        /// </summary>
+        private BrowserJunkCleaner._IIFileEvents_Event Events
+        {
+            get { return m_Events ?? (m_Events = new BrowserJunkCleaner._IIFileEvents_EventProvider(this)); }
+        }
+
+        public event BrowserJunkCleaner._IIFileEvents_OnErrorEventHandler OnError
+        {
+            add { Events.OnError += value; }
+            remove { Events.OnError -= value; }
+        }
+
+        public event BrowserJunkCleaner._IIFileEvents_OnScanStartEventHandler OnScanStart
+        {
+            add { Events.OnScanStart += value; }
+            remove { Events.OnScanStart -= value; }
+        }
+
+        public event BrowserJunkCleaner._IIFileEvents_OnScaningItemChangedEventHandler OnScaningItemChanged
+        {
+            add { Events.OnScaningItemChanged += value; }
+            remove { Events.OnScaningItemChanged -= value; }
+        }
+
+        public event BrowserJunkCleaner._IIFileEvents_OnScanFinishEventHandler OnScanFinish
+        {
+            add { Events.OnScanFinish += value; }
+            remove { Events.OnScanFinish -= value; }
+        }
+
+        public event BrowserJunkCleaner._IIFileEvents_OnScanProgressEventHandler OnScanProgress
+        {
+            add { Events.OnScanProgress += value; }
+            remove { Events.OnScanProgress -= value; }
+        }
+
+        public event BrowserJunkCleaner._IIFileEvents_OnCleanStartEventHandler OnCleanStart
+        {
+            add { Events.OnCleanStart += value; }
+            remove { Events.OnCleanStart -= value; }
+        }
+
+        public event BrowserJunkCleaner._IIFileEvents_OnCleaningItemChangedEventHandler OnCleaningItemChanged
+        {
+            add { Events.OnCleaningItemChanged += value; }
+            remove { Events.OnCleaningItemChanged -= value; }
+        }
+
+        public event BrowserJunkCleaner._IIFileEvents_OnCleanFinishEventHandler OnCleanFinish
+        {
+            add { Events.OnCleanFinish += value; }
+            remove { Events.OnCleanFinish -= value; }
+        }
+
+        public event BrowserJunkCleaner._IIFileEvents_OnCleanProgressEventHandler OnCleanProgress
+        {
+            add { Events.OnCleanProgress += value; }
+            remove { Events.OnCleanProgress -= value; }
+        }
     }
 
     /// <summary>
@@ -204,6 +293,27 @@ namespace BrowserJunkCleaner
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(25)]
         void ClearParams();
+
+        [System.Runtime.InteropServices.DispId(5)]
+        int cleanModeMask { get; set; }
+
+        [System.Runtime.InteropServices.DispId(6)]
+        uint FileNum { get; set; }
+
+        [System.Runtime.InteropServices.DispId(7)]
+        string FilePath { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        ulong FileSize { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ulong CommonSize { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        uint FilesCount { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        bool IsDelete { get; set; }
     }
 
     /// <summary>
