@@ -22,6 +22,19 @@ namespace EmptyFolderCleanerTest
         public Form1()
         {
             InitializeComponent();
+            m_SystemSolution = new CEmptyFolderClass();
+            m_SystemSolution.OnError += OnError;
+            m_SystemSolution.OnProgress += OnProgress;
+            m_SystemSolution.OnItemChanged += OnItemChanged;
+            m_SystemSolution.OnScaningStart += OnScaningStart;
+            m_SystemSolution.OnScaningFinish += OnScaningFinish;
+            m_SystemSolution.OnCleaningStart += OnCleaningStart;
+            m_SystemSolution.OnCleaningFinish += OnCleaningFinish;
+            for (uint i = 0; i < m_SystemSolution.searchFoldersCount; i++)
+            {
+                m_SystemSolution.searchFolderNum = i;
+                CLBDisk.Items.Add(m_SystemSolution.searchFolderPath, m_SystemSolution.searchFolderEnable);
+            }
         }
 
         //SCAN

@@ -3,6 +3,8 @@
 namespace EmptyFolderCleaner
 {
     using System;
+    using System.Collections.Generic;
+    using System.IO;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     
@@ -32,6 +34,33 @@ namespace EmptyFolderCleaner
         [DispIdAttribute(((int)(4)))]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void CleaningAbort();
+
+        [DispIdAttribute(((int)(5)))]
+        int operation { get; }
+
+        [DispIdAttribute(((int)(6)))]
+        uint searchFoldersCount { get; }
+
+        [DispIdAttribute(((int)(7)))]
+        uint searchFolderNum { get; set; }
+
+        [DispIdAttribute(((int)(8)))]
+        string searchFolderPath { get; }
+
+        [DispIdAttribute(((int)(9)))]
+        bool searchFolderEnable { get; set; }
+
+        [DispIdAttribute(((int)(10)))]
+        uint emptyFoldersCount { get; }
+
+        [DispIdAttribute(((int)(11)))]
+        uint emptyFolderNum { get; set; }
+
+        [DispIdAttribute(((int)(12)))]
+        string emptyFolderPath { get; }
+
+        [DispIdAttribute(((int)(13)))]
+        bool emptyFolderSelect { get; set; }
     }
     
     [GuidAttribute("DB1FF145-0E4C-4B9A-8C9F-97CC6632DF1E")]
@@ -81,26 +110,207 @@ namespace EmptyFolderCleaner
     [ComSourceInterfacesAttribute("EmptyFolderCleaner._IEmptyFolderEvents\0\0")]
     [GuidAttribute("4B62B8C9-3E42-4FE3-A1BD-9E71B07E1B07")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
-    [ComImportAttribute()]
     [TypeLibTypeAttribute(((System.Int16)(2)))]
-    public class CEmptyFolderClass : IEmptyFolder, CEmptyFolder, _IEmptyFolderEvents_Event
+    public class CEmptyFolderClass : CleanerComponents.Component<_IEmptyFolderEvents>, IEmptyFolder, CEmptyFolder, _IEmptyFolderEvents_Event
     {
         
         [DispIdAttribute(((int)(1)))]
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void ScaningStart();
+        public virtual void ScaningStart()
+        {
+            Run(Scan);
+        }
         
         [DispIdAttribute(((int)(2)))]
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void ScaningAbort();
+        public virtual void ScaningAbort()
+        {
+            m_Abort = true;
+        }
         
         [DispIdAttribute(((int)(3)))]
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void CleaningStart();
+        public virtual void CleaningStart()
+        {
+            Run(Clean);
+        }
         
         [DispIdAttribute(((int)(4)))]
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void CleaningAbort();
+        public virtual void CleaningAbort()
+        {
+            m_Abort = true;
+        }
+
+        /// <summary>
+        /// An empty folder found by the scan; cleaning removes it while Select is set.
+        /// </summary>
+        private sealed class EmptyFolder
+        {
+            public string Path;
+            public bool Select = true;
+        }
+
+        private readonly CleanerComponents.SearchFolders m_SearchFolders = new CleanerComponents.SearchFolders();
+        private readonly List<EmptyFolder> m_EmptyFolders = new List<EmptyFolder>();
+
+        /// <summary>
+        /// 1 while scanning, 2 while cleaning, else 0.
+        /// </summary>
+        public int operation { get; private set; }
+
+        public uint searchFoldersCount { get { return m_SearchFolders.Count; } }
+
+        public uint searchFolderNum
+        {
+            get { return m_SearchFolders.Num; }
+            set { m_SearchFolders.Num = value; }
+        }
+
+        public string searchFolderPath { get { return m_SearchFolders.Path; } }
+
+        public bool searchFolderEnable
+        {
+            get { return m_SearchFolders.Enable; }
+            set { m_SearchFolders.Enable = value; }
+        }
+
+        public uint emptyFoldersCount { get { return (uint)m_EmptyFolders.Count; } }
+
+        public uint emptyFolderNum { get; set; }
+
+        public string emptyFolderPath { get { return m_EmptyFolders[(int)emptyFolderNum].Path; } }
+
+        public bool emptyFolderSelect
+        {
+            get { return m_EmptyFolders[(int)emptyFolderNum].Select; }
+            set { m_EmptyFolders[(int)emptyFolderNum].Select = value; }
+        }
+
+        /// <summary>
+        /// Lists every folder under the enabled search folders that holds no file at any depth,
+        /// deepest first; the progress counts the folders at the top of each drive.
+        /// </summary>
+        private void Scan()
+        {
+            operation = 1;
+            Raise("OnScaningStart");
+            m_EmptyFolders.Clear();
+            List<DirectoryInfo> tops = new List<DirectoryInfo>();
+            foreach (string drive in m_SearchFolders.Enabled())
+                tops.AddRange(Folders(new DirectoryInfo(drive)));
+            for (int i = 0; i < tops.Count && !m_Abort; i++)
+            {
+                Raise("OnProgress", tops[i].FullName, (i + 1) * 100 / tops.Count);
+                ListIfEmpty(tops[i]);
+            }
+            operation = 0;
+            Raise("OnScaningFinish", m_Abort);
+        }
+
+        /// <summary>
+        /// Lists the empty folders under folder, then folder itself if it is empty, and tells
+        /// whether it is. A link, or a folder that cannot be read, counts as not empty.
+        /// </summary>
+        private bool ListIfEmpty(DirectoryInfo folder)
+        {
+            if (m_Abort || (folder.Attributes & FileAttributes.ReparsePoint) != 0) return false;
+            bool empty;
+            try { empty = folder.GetFiles().Length == 0; }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { return false; }
+            foreach (DirectoryInfo sub in Folders(folder))
+                empty &= ListIfEmpty(sub);
+            if (!empty || m_Abort) return false;
+            m_EmptyFolders.Add(new EmptyFolder { Path = folder.FullName });
+            Raise("OnItemChanged", folder.FullName, m_EmptyFolders.Count - 1);
+            return true;
+        }
+
+        private static DirectoryInfo[] Folders(DirectoryInfo folder)
+        {
+            try { return folder.GetDirectories(); }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { return new DirectoryInfo[0]; }
+        }
+
+        /// <summary>
+        /// Removes the selected folders in the order the scan listed them, deepest first.
+        /// </summary>
+        private void Clean()
+        {
+            operation = 2;
+            Raise("OnCleaningStart");
+            EmptyFolder[] folders = m_EmptyFolders.ToArray();
+            bool failed = false;
+            for (int i = 0; i < folders.Length && !m_Abort; i++)
+            {
+                if (folders[i].Select)
+                {
+                    Raise("OnItemChanged", folders[i].Path, i);
+                    try
+                    {
+                        Directory.Delete(folders[i].Path);
+                        m_EmptyFolders.Remove(folders[i]);
+                    }
+                    catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+                    {
+                        failed = true;
+                    }
+                }
+                Raise("OnProgress", folders[i].Path, (i + 1) * 100 / folders.Length);
+            }
+            if (failed) Raise("OnError", 4);
+            operation = 0;
+            Raise("OnCleaningFinish", m_Abort);
+        }
+
+        private _IEmptyFolderEvents_Event m_Events;
+
+        /// <summary>
+        /// Every event goes through the provider, built on this object as its connection point
+        /// container, so the sink helpers carry them.
+        /// </summary>
+        private _IEmptyFolderEvents_Event Events
+        {
+            get { return m_Events ?? (m_Events = new _IEmptyFolderEvents_EventProvider(this)); }
+        }
+
+        public event _IEmptyFolderEvents_OnErrorEventHandler OnError
+        {
+            add { Events.OnError += value; }
+            remove { Events.OnError -= value; }
+        }
+
+        public event _IEmptyFolderEvents_OnProgressEventHandler OnProgress
+        {
+            add { Events.OnProgress += value; }
+            remove { Events.OnProgress -= value; }
+        }
+
+        public event _IEmptyFolderEvents_OnItemChangedEventHandler OnItemChanged
+        {
+            add { Events.OnItemChanged += value; }
+            remove { Events.OnItemChanged -= value; }
+        }
+
+        public event _IEmptyFolderEvents_OnScaningStartEventHandler OnScaningStart
+        {
+            add { Events.OnScaningStart += value; }
+            remove { Events.OnScaningStart -= value; }
+        }
+
+        public event _IEmptyFolderEvents_OnScaningFinishEventHandler OnScaningFinish
+        {
+            add { Events.OnScaningFinish += value; }
+            remove { Events.OnScaningFinish -= value; }
+        }
+
+        public event _IEmptyFolderEvents_OnCleaningStartEventHandler OnCleaningStart
+        {
+            add { Events.OnCleaningStart += value; }
+            remove { Events.OnCleaningStart -= value; }
+        }
+
+        public event _IEmptyFolderEvents_OnCleaningFinishEventHandler OnCleaningFinish
+        {
+            add { Events.OnCleaningFinish += value; }
+            remove { Events.OnCleaningFinish -= value; }
+        }
     }
     
     /// <summary>

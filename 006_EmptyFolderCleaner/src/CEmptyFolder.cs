@@ -1,0 +1,129 @@
+namespace EmptyFolderCleaner
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+
+    /// <summary>
+    /// Coclass interface: the component's default interface with its events.
+    /// </summary>
+    [ComImport]
+    [Guid("931A1177-61F5-4E94-92DE-B6E2A9A7617B")]
+    [CoClass(typeof(CEmptyFolderClass))]
+    public interface CEmptyFolder : IEmptyFolder, _IEmptyFolderEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// The events of _IEmptyFolderEvents as .NET events, carried by _IEmptyFolderEvents_EventProvider.
+    /// </summary>
+    [ComEventInterface(typeof(_IEmptyFolderEvents), typeof(_IEmptyFolderEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _IEmptyFolderEvents_Event
+    {
+        event _IEmptyFolderEvents_OnErrorEventHandler OnError;
+        event _IEmptyFolderEvents_OnProgressEventHandler OnProgress;
+        event _IEmptyFolderEvents_OnItemChangedEventHandler OnItemChanged;
+        event _IEmptyFolderEvents_OnScaningStartEventHandler OnScaningStart;
+        event _IEmptyFolderEvents_OnScaningFinishEventHandler OnScaningFinish;
+        event _IEmptyFolderEvents_OnCleaningStartEventHandler OnCleaningStart;
+        event _IEmptyFolderEvents_OnCleaningFinishEventHandler OnCleaningFinish;
+    }
+
+    /// <summary>
+    /// Advises one sink helper per handler on the component's connection point, and unadvises it
+    /// when the handler is removed.
+    /// </summary>
+    internal sealed class _IEmptyFolderEvents_EventProvider : _IEmptyFolderEvents_Event
+    {
+        private IConnectionPointContainer m_ConnectionPointContainer;
+        private ArrayList m_aEventSinkHelpers;
+        private IConnectionPoint m_ConnectionPoint;
+
+        public _IEmptyFolderEvents_EventProvider(object pCPC)
+        {
+            m_ConnectionPointContainer = (IConnectionPointContainer)pCPC;
+        }
+
+        private void Add(Action<_IEmptyFolderEvents_SinkHelper> setDelegate)
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null)
+                {
+                    Guid iid = typeof(_IEmptyFolderEvents).GUID;
+                    m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
+                    m_aEventSinkHelpers = new ArrayList();
+                }
+                _IEmptyFolderEvents_SinkHelper oSink = new _IEmptyFolderEvents_SinkHelper();
+                m_ConnectionPoint.Advise(oSink, out oSink.m_dwCookie);
+                setDelegate(oSink);
+                m_aEventSinkHelpers.Add(oSink);
+            }
+        }
+
+        private void Remove(Predicate<_IEmptyFolderEvents_SinkHelper> holds)
+        {
+            lock (this)
+            {
+                if (m_aEventSinkHelpers == null) return;
+                foreach (_IEmptyFolderEvents_SinkHelper oSink in m_aEventSinkHelpers)
+                {
+                    if (!holds(oSink)) continue;
+                    m_aEventSinkHelpers.Remove(oSink);
+                    m_ConnectionPoint.Unadvise(oSink.m_dwCookie);
+                    if (m_aEventSinkHelpers.Count == 0)
+                    {
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                    return;
+                }
+            }
+        }
+
+        public event _IEmptyFolderEvents_OnErrorEventHandler OnError
+        {
+            add { Add(s => s.m_OnErrorDelegate = value); }
+            remove { Remove(s => value.Equals(s.m_OnErrorDelegate)); }
+        }
+
+        public event _IEmptyFolderEvents_OnProgressEventHandler OnProgress
+        {
+            add { Add(s => s.m_OnProgressDelegate = value); }
+            remove { Remove(s => value.Equals(s.m_OnProgressDelegate)); }
+        }
+
+        public event _IEmptyFolderEvents_OnItemChangedEventHandler OnItemChanged
+        {
+            add { Add(s => s.m_OnItemChangedDelegate = value); }
+            remove { Remove(s => value.Equals(s.m_OnItemChangedDelegate)); }
+        }
+
+        public event _IEmptyFolderEvents_OnScaningStartEventHandler OnScaningStart
+        {
+            add { Add(s => s.m_OnScaningStartDelegate = value); }
+            remove { Remove(s => value.Equals(s.m_OnScaningStartDelegate)); }
+        }
+
+        public event _IEmptyFolderEvents_OnScaningFinishEventHandler OnScaningFinish
+        {
+            add { Add(s => s.m_OnScaningFinishDelegate = value); }
+            remove { Remove(s => value.Equals(s.m_OnScaningFinishDelegate)); }
+        }
+
+        public event _IEmptyFolderEvents_OnCleaningStartEventHandler OnCleaningStart
+        {
+            add { Add(s => s.m_OnCleaningStartDelegate = value); }
+            remove { Remove(s => value.Equals(s.m_OnCleaningStartDelegate)); }
+        }
+
+        public event _IEmptyFolderEvents_OnCleaningFinishEventHandler OnCleaningFinish
+        {
+            add { Add(s => s.m_OnCleaningFinishDelegate = value); }
+            remove { Remove(s => value.Equals(s.m_OnCleaningFinishDelegate)); }
+        }
+    }
+}
