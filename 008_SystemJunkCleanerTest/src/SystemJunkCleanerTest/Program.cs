@@ -9,6 +9,26 @@ namespace SystemJunkCleanerTest
         public CJunkFileClass m_Junk;
         public int FLAG=0;
 
+        public Form1()
+        {
+            InitializeComponent();
+            m_Junk = new CJunkFileClass();
+            m_Junk.OnError += OnError;
+            m_Junk.OnScanStart += OnScanStart;
+            m_Junk.OnScaningItemChanged += OnScaningItemChanged;
+            m_Junk.OnScanFinish += OnScanFinish;
+            m_Junk.OnScanProgress += OnScanProgress;
+            m_Junk.OnCleanStart += OnCleanStart;
+            m_Junk.OnCleaningItemChanged += OnCleaningItemChanged;
+            m_Junk.OnCleanFinish += OnCleanFinish;
+            m_Junk.OnCleanProgress += OnCleanProgress;
+            for (uint i = 0; i < m_Junk.searchFoldersCount; i++)
+            {
+                m_Junk.searchFolderNum = i;
+                CLB_Disk.Items.Add(m_Junk.searchFolderPath, m_Junk.searchFolderEnable);
+            }
+        }
+
         /// <summary>
         /// Copies the form's choices into the engine and starts a scan. Parameters are reset first,
         /// so every value below must be set after ClearParams.
@@ -283,5 +303,19 @@ namespace SystemJunkCleanerTest
             } 
         }
 
+    }
+
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace CleanerTests
         {
             string root = Environment.GetEnvironmentVariable(variable);
             if (root == null) throw new InvalidOperationException("run the tests under stubs/windows-host.sh");
-            string dir = Path.Combine(root, Path.Combine(parts));
+            string dir = Path.GetFullPath(Path.Combine(root, Path.Combine(parts)));
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
             return dir;
