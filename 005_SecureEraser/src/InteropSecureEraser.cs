@@ -1,5 +1,9 @@
 namespace SecureEraser {
     using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Security.Cryptography;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     
@@ -114,37 +118,177 @@ namespace SecureEraser {
     [ComSourceInterfaces("SecureEraser._ISecureEraserEvents\0\0")]
     [Guid("AAEEC235-3E42-4FE3-A1BD-9E71B07E1BAA")]
     [TypeLibType(((short)(2)))]
-    [ComImport()]
-    public class CSecureEraserClass : ISecureEraser, CSecureEraser, _ISecureEraserEvents_Event {
+    public class CSecureEraserClass : CleanerComponents.Component<_ISecureEraserEvents>, ISecureEraser, CSecureEraser, _ISecureEraserEvents_Event {
         
         // Methods
         
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
-        public virtual extern void AddFile([MarshalAs(UnmanagedType.BStr)] [In()] string newVal, [In()] bool Multi);
+        public virtual void AddFile([MarshalAs(UnmanagedType.BStr)] [In()] string newVal, [In()] bool Multi) {
+            Add(newVal, false, File.Exists(newVal), Multi);
+        }
         
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(2)]
-        public virtual extern void AddFolder([MarshalAs(UnmanagedType.BStr)] [In()] string newVal, [In()] bool Multi);
+        public virtual void AddFolder([MarshalAs(UnmanagedType.BStr)] [In()] string newVal, [In()] bool Multi) {
+            Add(newVal, true, Directory.Exists(newVal), Multi);
+        }
         
         /// <summary>
         /// Items are addressed by unsigned position, as reported by OnAddItemFinished.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(3)]
-        public virtual extern void DeleteItem([In()] uint newVal, [In()] bool Multi);
+        public virtual void DeleteItem([In()] uint newVal, [In()] bool Multi) {
+            m_Items.RemoveAt((int)newVal);
+            if (!Multi) Raise("OnDeleteItemFinished");
+        }
         
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
-        public virtual extern void ClearAllList();
+        public virtual void ClearAllList() {
+            m_Items.Clear();
+            Raise("OnClearAll");
+        }
         
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
-        public virtual extern void CleaningStart([In()] uint newVal);
+        public virtual void CleaningStart([In()] uint newVal) {
+            m_Passes = Math.Max(newVal, 1);
+            Run(Clean);
+        }
         
-        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
-        public virtual extern void CleaningAbort();
+        public virtual void CleaningAbort() {
+            m_Abort = true;
+        }
+
+        /// <summary>
+        /// A file or a folder on the list to erase.
+        /// </summary>
+        private sealed class Item {
+            public string Path;
+            public bool Folder;
+        }
+
+        private readonly List<Item> m_Items = new List<Item>();
+        private readonly RandomNumberGenerator m_Random = RandomNumberGenerator.Create();
+        private uint m_Passes;
+
+        /// <summary>
+        /// A path that does not exist raises OnError(1); the call that ends a batch (Multi false)
+        /// raises OnAddItemFinished with the index of its item.
+        /// </summary>
+        private void Add(string path, bool folder, bool exists, bool multi) {
+            if (!exists) {
+                Raise("OnError", 1);
+                return;
+            }
+            m_Items.Add(new Item { Path = path, Folder = folder });
+            if (!multi) Raise("OnAddItemFinished", (uint)m_Items.Count - 1);
+        }
+
+        /// <summary>
+        /// Erases the listed files, then the listed folders; what is erased leaves the list.
+        /// </summary>
+        private void Clean() {
+            Raise("OnCleaningStart");
+            List<Item> items = m_Items.OrderBy(item => item.Folder).ToList();
+            bool failed = false;
+            for (int i = 0; i < items.Count && !m_Abort; i++) {
+                Raise("OnProgress", items[i].Path, (i + 1) * 100 / items.Count);
+                if (Erase(items[i])) m_Items.Remove(items[i]);
+                else if (!m_Abort) failed = true;
+            }
+            if (failed) Raise("OnError", 4);
+            Raise("OnCleaningFinish", m_Abort);
+        }
+
+        private bool Erase(Item item) {
+            try {
+                if (!item.Folder) {
+                    Overwrite(item.Path);
+                    File.Delete(item.Path);
+                    return true;
+                }
+                foreach (FileInfo file in FilesUnder(item.Path)) {
+                    Overwrite(file.FullName);
+                    file.Delete();
+                }
+                if (m_Abort) return false;
+                Directory.Delete(item.Path, true);
+                return true;
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Writes random bytes over the whole file, once for each pass.
+        /// </summary>
+        private void Overwrite(string path) {
+            using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Write)) {
+                byte[] buffer = new byte[65536];
+                long length = stream.Length;
+                for (uint pass = 0; pass < m_Passes; pass++) {
+                    stream.Position = 0;
+                    for (long done = 0; done < length; done += buffer.Length) {
+                        m_Random.GetBytes(buffer);
+                        stream.Write(buffer, 0, (int)Math.Min(buffer.Length, length - done));
+                    }
+                    stream.Flush(true);
+                }
+            }
+        }
+
+        private _ISecureEraserEvents_Event m_Events;
+
+        /// <summary>
+        /// Every event goes through the provider, built on this object as its connection point
+        /// container, so the sink helpers carry them.
+        /// </summary>
+        private _ISecureEraserEvents_Event Events
+        {
+            get { return m_Events ?? (m_Events = new _ISecureEraserEvents_EventProvider(this)); }
+        }
+
+        public event _ISecureEraserEvents_OnErrorEventHandler OnError
+        {
+            add { Events.OnError += value; }
+            remove { Events.OnError -= value; }
+        }
+
+        public event _ISecureEraserEvents_OnProgressEventHandler OnProgress
+        {
+            add { Events.OnProgress += value; }
+            remove { Events.OnProgress -= value; }
+        }
+
+        public event _ISecureEraserEvents_OnAddItemFinishedEventHandler OnAddItemFinished
+        {
+            add { Events.OnAddItemFinished += value; }
+            remove { Events.OnAddItemFinished -= value; }
+        }
+
+        public event _ISecureEraserEvents_OnDeleteItemFinishedEventHandler OnDeleteItemFinished
+        {
+            add { Events.OnDeleteItemFinished += value; }
+            remove { Events.OnDeleteItemFinished -= value; }
+        }
+
+        public event _ISecureEraserEvents_OnClearAllEventHandler OnClearAll
+        {
+            add { Events.OnClearAll += value; }
+            remove { Events.OnClearAll -= value; }
+        }
+
+        public event _ISecureEraserEvents_OnCleaningStartEventHandler OnCleaningStart
+        {
+            add { Events.OnCleaningStart += value; }
+            remove { Events.OnCleaningStart -= value; }
+        }
+
+        public event _ISecureEraserEvents_OnCleaningFinishEventHandler OnCleaningFinish
+        {
+            add { Events.OnCleaningFinish += value; }
+            remove { Events.OnCleaningFinish -= value; }
+        }
     }
     
     /// <summary>
