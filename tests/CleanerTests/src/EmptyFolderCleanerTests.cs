@@ -88,7 +88,7 @@ namespace CleanerTests
             Run(m_Cleaner.ScaningStart);
             Assert.False(m_Aborted);
             List<string> mine = Mine(m_Listed).ConvertAll(item => item.Substring(item.IndexOf(m_Tree) + m_Tree.Length + 1));
-            Assert.Equal(new[] { "empty", "onlyFolders", "onlyFolders/a", "onlyFolders/a/b", "withFile/y" }, Sorted(mine));
+            Assert.Equal(new[] { "empty", "onlyFolders", "onlyFolders/a", "onlyFolders/a/b", "withFile/y" }, Host.Sorted(mine));
             Assert.True(mine.IndexOf("onlyFolders/a/b") < mine.IndexOf("onlyFolders/a"));
             Assert.True(mine.IndexOf("onlyFolders/a") < mine.IndexOf("onlyFolders"));
             Assert.Equal(m_Cleaner.emptyFoldersCount, (uint)m_Listed.Count);
@@ -117,14 +117,7 @@ namespace CleanerTests
                 m_Cleaner.emptyFolderNum = i;
                 left.Add(m_Cleaner.emptyFolderPath);
             }
-            Assert.Equal(new[] { InTree("empty"), InTree("withFile/y") }, Sorted(Mine(left)));
-        }
-
-        private static List<string> Sorted(List<string> items)
-        {
-            List<string> sorted = new List<string>(items);
-            sorted.Sort(StringComparer.Ordinal);
-            return sorted;
+            Assert.Equal(new[] { InTree("empty"), InTree("withFile/y") }, Host.Sorted(Mine(left)));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 
@@ -31,6 +32,13 @@ namespace CleanerTests
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             System.IO.File.WriteAllBytes(path, new byte[size]);
             return path;
+        }
+
+        public static List<string> Sorted(IEnumerable<string> items)
+        {
+            List<string> sorted = new List<string>(items);
+            sorted.Sort(StringComparer.Ordinal);
+            return sorted;
         }
 
         public static void Wait(ManualResetEvent finished)

@@ -112,10 +112,10 @@ namespace CleanerTests
             string thumbs = Host.File(m_Drive, "pictures/Thumbs.db");
             string cache = Host.File(Host.Folder("LOCALAPPDATA", "Microsoft", "Windows", "Explorer"), "thumbcache_256.db");
             Scan(128 + 1, 0, "*.tmp", "~*.*");
-            Assert.Equal(Sorted(new[] { lockFile, tmp }), Sorted(m_Listed.Keys));
+            Assert.Equal(Host.Sorted(new[] { lockFile, tmp }), Host.Sorted(m_Listed.Keys));
             Assert.DoesNotContain(kept, m_Listed.Keys);
             Scan(1024 + 1);
-            Assert.Equal(Sorted(new[] { cache, thumbs }), Sorted(m_Listed.Keys));
+            Assert.Equal(Host.Sorted(new[] { cache, thumbs }), Host.Sorted(m_Listed.Keys));
             for (uint i = 0; i < m_Junk.searchFoldersCount; i++)
             {
                 m_Junk.searchFolderNum = i;
@@ -123,13 +123,6 @@ namespace CleanerTests
             }
             Scan(128 + 1, 0, "*.tmp");
             Assert.Empty(m_Listed);
-        }
-
-        private static List<string> Sorted(IEnumerable<string> items)
-        {
-            List<string> sorted = new List<string>(items);
-            sorted.Sort(StringComparer.Ordinal);
-            return sorted;
         }
 
         [Fact]
@@ -141,9 +134,9 @@ namespace CleanerTests
             string hidden = Host.File(m_Drive, ".hidden.tmp");
             string empty = Host.File(m_Drive, "empty.txt", 0);
             Scan(128 + 1, 0, "*.tmp");
-            Assert.Equal(Sorted(new[] { hidden, plain, readOnly }), Sorted(m_Listed.Keys));
+            Assert.Equal(Host.Sorted(new[] { hidden, plain, readOnly }), Host.Sorted(m_Listed.Keys));
             Scan(128 + 1, 1 + 2, "*.tmp");
-            Assert.Equal(Sorted(new[] { plain }), Sorted(m_Listed.Keys));
+            Assert.Equal(Host.Sorted(new[] { plain }), Host.Sorted(m_Listed.Keys));
             Scan(128 + 1, 8, "*.tmp");
             Assert.Contains(empty, m_Listed.Keys);
         }

@@ -54,7 +54,7 @@ namespace CleanerTests
             m_Items.Clear();
             m_Finished.Reset();
             start();
-            Assert.True(m_Finished.WaitOne(TimeSpan.FromSeconds(30)));
+            Host.Wait(m_Finished);
         }
 
         [Fact]
