@@ -50,7 +50,7 @@ namespace BrowserJunkCleanerTest
 
             
             // Items read "number*path, size". The number before '*' is parsed back into FileNum
-            // when the item is selected.
+            // when the item's tick changes.
             str = m_Junk.FileNum.ToString();
             str += "*";
             str += m_Junk.FilePath;
@@ -136,7 +136,7 @@ namespace BrowserJunkCleanerTest
             else
                 bFix.Enabled = true;
             // The list is rebuilt with items numbered 0 to FilesCount - 1, so the numbers parsed
-            // on selection match FileNum.
+            // when a tick changes match FileNum.
             CLB.Items.Clear();
             String str = "Common size: ";
             str += (m_Junk.CommonSize / 1048576).ToString();
@@ -174,12 +174,9 @@ namespace BrowserJunkCleanerTest
             FLAG = 2;
         }
 
-        private void CLB_SelectedIndexChanged(object sender, EventArgs e)
+        private void CLB_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            // SelectedIndex is -1 when nothing is selected.
-            if (CLB.SelectedIndex < 0) return;
-
-            String str = CLB.Items[CLB.SelectedIndex].ToString();
+            String str = CLB.Items[e.Index].ToString();
             String str2 = "";
             for (int i = 0; i < str.Length; i++)
             {
@@ -188,7 +185,7 @@ namespace BrowserJunkCleanerTest
             }
             // Convert.ToUInt32 throws if the text before '*' is empty or not a number.
             m_Junk.FileNum = Convert.ToUInt32(str2);
-            if (CLB.GetItemChecked(CLB.SelectedIndex)) m_Junk.IsDelete = true;
+            if (e.NewValue == CheckState.Checked) m_Junk.IsDelete = true;
             else m_Junk.IsDelete = false;
         }
     }

@@ -52,7 +52,7 @@ namespace EmptyFolderCleanerTest
         public void OnItemChanged(string strN, int itemIndex)
         {
             // Rows are added only during a scan (operation 1, matching SC_SCANING_START). Each row
-            // reads "index*path", and CLB_SelectedIndexChanged parses the index back out of that
+            // reads "index*path", and CLB_ItemCheck parses the index back out of that
             // prefix.
             if (m_SystemSolution.operation == 1)
             {
@@ -148,12 +148,10 @@ namespace EmptyFolderCleanerTest
             lIntProgress.Text = str;
         }
 
-        //show the selected file
-        private void CLB_SelectedIndexChanged(object sender, EventArgs e)//选中一个CLB中的item时调用
+        //a folder's tick changed
+        private void CLB_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            if (CLB.SelectedIndex < 0)
-                return;
-            string strN = CLB.Items[CLB.SelectedIndex].ToString();
+            string strN = CLB.Items[e.Index].ToString();
             string str1 = "";
             // The text before the first '*' is the index. Windows paths cannot contain '*', so the
             // path never shifts it.
@@ -166,7 +164,7 @@ namespace EmptyFolderCleanerTest
             }
             m_SystemSolution.emptyFolderNum = Convert.ToUInt32(str1);
             //点击复选框  选中需要删除的文件夹
-            if (CLB.GetItemChecked(CLB.SelectedIndex))
+            if (e.NewValue == CheckState.Checked)
                 m_SystemSolution.emptyFolderSelect = true;
             else
                 m_SystemSolution.emptyFolderSelect = false;

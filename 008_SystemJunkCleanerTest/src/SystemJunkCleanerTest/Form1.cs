@@ -213,7 +213,7 @@ namespace SystemJunkCleanerTest
             this.CLB.Name = "CLB";
             this.CLB.Size = new System.Drawing.Size(809, 214);
             this.CLB.TabIndex = 1;
-            this.CLB.SelectedIndexChanged += new System.EventHandler(this.CLB_SelectedIndexChanged);
+            this.CLB.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.CLB_ItemCheck);
             // 
             // Lint
             // 

@@ -139,7 +139,7 @@ namespace SystemJunkCleanerTest
         public void OnScaningItemChanged(String name, int category)
         {
             String tmp;
-            // Entry text is "index*path, size". CLB_SelectedIndexChanged reads the index back from
+            // Entry text is "index*path, size". CLB_ItemCheck reads the index back from
             // the text before the first '*', so the index must stay first. New entries start
             // ticked.
             uint i = m_Junk.FileNum;
@@ -258,10 +258,9 @@ namespace SystemJunkCleanerTest
             FLAG = 2;
         }
 
-        private void CLB_SelectedIndexChanged(object sender, EventArgs e)
+        private void CLB_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            if (CLB.SelectedIndex < 0) return;
-            String s = CLB.Items[CLB.SelectedIndex].ToString();
+            String s = CLB.Items[e.Index].ToString();
             String tmp="";
             // Collect the characters before the first '*'. Convert.ToUInt32 throws FormatException
             // if they do not form a number.
@@ -271,8 +270,8 @@ namespace SystemJunkCleanerTest
                 tmp += s[i];
             }
             m_Junk.FileNum = Convert.ToUInt32(tmp);
-            // The engine's delete flag for the selected file follows the entry's tick.
-            if (CLB.GetItemChecked(CLB.SelectedIndex) == true) m_Junk.IsDelete = true;
+            // The engine's delete flag for the file follows the entry's new tick.
+            if (e.NewValue == CheckState.Checked) m_Junk.IsDelete = true;
             else m_Junk.IsDelete = false;
 
         }

@@ -61,6 +61,19 @@ namespace CleanerTests
         }
 
         [Fact]
+        public void TickingTheSelectedEntryInTheFormSetsItsDeleteFlag()
+        {
+            string kept = Host.File(m_Cache, "kept.htm");
+            using (BrowserJunkCleanerTest.Form1 form = new BrowserJunkCleanerTest.Form1())
+            {
+                form.m_Junk.OnScanFinish += isAbort => m_Finished.Set();
+                form.m_Junk.OnCleanFinish += isAbort => m_Finished.Set();
+                Host.UntickTheSelectedEntryAndFix(form, m_Finished, kept);
+            }
+            Assert.True(File.Exists(kept));
+        }
+
+        [Fact]
         public void MaskChoosesTheCategoriesSearched()
         {
             Host.File(m_Cache, "a");

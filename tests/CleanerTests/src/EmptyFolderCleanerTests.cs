@@ -121,6 +121,23 @@ namespace CleanerTests
         }
 
         [Fact]
+        public void TickingTheSelectedEntryInTheFormSetsItsSelectFlag()
+        {
+            using (EmptyFolderCleanerTest.Form1 form = new EmptyFolderCleanerTest.Form1())
+            {
+                for (uint i = 0; i < form.m_SystemSolution.searchFoldersCount; i++)
+                {
+                    form.m_SystemSolution.searchFolderNum = i;
+                    form.m_SystemSolution.searchFolderEnable = form.m_SystemSolution.searchFolderPath == m_Drive;
+                }
+                form.m_SystemSolution.OnScaningFinish += abort => m_Finished.Set();
+                form.m_SystemSolution.OnCleaningFinish += abort => m_Finished.Set();
+                Host.UntickTheSelectedEntryAndFix(form, m_Finished, InTree("empty"));
+            }
+            Assert.True(Directory.Exists(InTree("empty")));
+        }
+
+        [Fact]
         public void StopEndsAScanOrACleanAsAborted()
         {
             m_Cleaner.OnItemChanged += (name, index) => { if (m_Cleaner.operation == 1) m_Cleaner.ScaningAbort(); };

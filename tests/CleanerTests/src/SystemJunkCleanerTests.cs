@@ -158,6 +158,19 @@ namespace CleanerTests
         }
 
         [Fact]
+        public void TickingTheSelectedEntryInTheFormSetsItsDeleteFlag()
+        {
+            string kept = Host.File(Host.Folder("APPDATA", "Microsoft", "Windows", "Recent"), "kept.lnk");
+            using (SystemJunkCleanerTest.Form1 form = new SystemJunkCleanerTest.Form1())
+            {
+                form.m_Junk.OnScanFinish += item => m_Finished.Set();
+                form.m_Junk.OnCleanFinish += item => m_Finished.Set();
+                Host.UntickTheSelectedEntryAndFix(form, m_Finished, kept);
+            }
+            Assert.True(File.Exists(kept));
+        }
+
+        [Fact]
         public void StopEndsAScanAsAborted()
         {
             string recent = Host.Folder("APPDATA", "Microsoft", "Windows", "Recent");
