@@ -286,7 +286,8 @@ namespace SystemJunkCleanerTest
             else
             {
                 GBExtension.Enabled = false;
-                CLB_Disk.Enabled = false;
+                // The thumbnail option searches the drives too.
+                CLB_Disk.Enabled = CBThumbnail.Checked;
             } 
         }
 
@@ -298,7 +299,8 @@ namespace SystemJunkCleanerTest
             }
             else
             {
-                CLB_Disk.Enabled = false;
+                // The filter option searches the drives too.
+                CLB_Disk.Enabled = CBFilter.Checked;
             } 
         }
 
