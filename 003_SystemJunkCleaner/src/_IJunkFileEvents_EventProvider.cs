@@ -94,7 +94,9 @@ if (m_aEventSinkHelpers != null)
 {
     System.Threading.Monitor.Enter(this);
     try {
-        int count = m_aEventSinkHelpers.Count;
+        // Checked again under the lock: another remove may have emptied the list since the
+        // check above.
+        int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
         for (int i = 0; i < count; i++)
         {
@@ -177,7 +179,7 @@ if (m_aEventSinkHelpers != null)
 {
     System.Threading.Monitor.Enter(this);
     try {
-        int count = m_aEventSinkHelpers.Count;
+        int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
         for (int i = 0; i < count; i++)
         {
@@ -251,7 +253,7 @@ if (m_aEventSinkHelpers != null)
 {
     System.Threading.Monitor.Enter(this);
     try {
-        int count = m_aEventSinkHelpers.Count;
+        int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
         for (int i = 0; i < count; i++)
         {
@@ -325,7 +327,7 @@ if (m_aEventSinkHelpers != null)
 {
     System.Threading.Monitor.Enter(this);
     try {
-        int count = m_aEventSinkHelpers.Count;
+        int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
         for (int i = 0; i < count; i++)
         {
@@ -398,7 +400,7 @@ if (m_aEventSinkHelpers != null)
 {
     System.Threading.Monitor.Enter(this);
     try {
-        int count = m_aEventSinkHelpers.Count;
+        int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
         for (int i = 0; i < count; i++)
         {
@@ -471,7 +473,7 @@ if (m_aEventSinkHelpers != null)
 {
     System.Threading.Monitor.Enter(this);
     try {
-        int count = m_aEventSinkHelpers.Count;
+        int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
         for (int i = 0; i < count; i++)
         {
@@ -545,7 +547,7 @@ if (m_aEventSinkHelpers != null)
 {
     System.Threading.Monitor.Enter(this);
     try {
-        int count = m_aEventSinkHelpers.Count;
+        int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
         for (int i = 0; i < count; i++)
         {
@@ -619,7 +621,7 @@ if (m_aEventSinkHelpers != null)
 {
     System.Threading.Monitor.Enter(this);
     try {
-        int count = m_aEventSinkHelpers.Count;
+        int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
         for (int i = 0; i < count; i++)
         {
@@ -692,7 +694,7 @@ if (m_aEventSinkHelpers != null)
 {
     System.Threading.Monitor.Enter(this);
     try {
-        int count = m_aEventSinkHelpers.Count;
+        int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
         for (int i = 0; i < count; i++)
         {
