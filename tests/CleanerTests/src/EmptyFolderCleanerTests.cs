@@ -32,18 +32,18 @@ namespace CleanerTests
             m_Cleaner.OnProgress += (name, progress) => m_Progress.Add(progress);
             m_Cleaner.OnScaningFinish += abort => { m_Aborted = abort; m_Finished.Set(); };
             m_Cleaner.OnCleaningFinish += abort => { m_Aborted = abort; m_Finished.Set(); };
-            SearchOnly(m_Drive);
+            SearchOnly(m_Cleaner, m_Drive);
             foreach (string folder in new[] { "empty", "onlyFolders/a/b", "withFile/x", "withFile/y" })
                 Directory.CreateDirectory(Path.Combine(m_Tree, folder));
             Host.File(m_Tree, "withFile/x/file.txt");
         }
 
-        private void SearchOnly(string drive)
+        private static void SearchOnly(CEmptyFolder cleaner, string drive)
         {
-            for (uint i = 0; i < m_Cleaner.searchFoldersCount; i++)
+            for (uint i = 0; i < cleaner.searchFoldersCount; i++)
             {
-                m_Cleaner.searchFolderNum = i;
-                m_Cleaner.searchFolderEnable = m_Cleaner.searchFolderPath == drive;
+                cleaner.searchFolderNum = i;
+                cleaner.searchFolderEnable = cleaner.searchFolderPath == drive;
             }
         }
 
@@ -68,7 +68,7 @@ namespace CleanerTests
         public void SearchFoldersAreTheDrivesAndUntickingOneLeavesItUnsearched()
         {
             Assert.Contains(m_Drive, new List<string>(Drives()));
-            SearchOnly("no such drive");
+            SearchOnly(m_Cleaner, "no such drive");
             Run(m_Cleaner.ScaningStart);
             Assert.Empty(m_Listed);
         }
@@ -125,11 +125,7 @@ namespace CleanerTests
         {
             using (EmptyFolderCleanerTest.Form1 form = new EmptyFolderCleanerTest.Form1())
             {
-                for (uint i = 0; i < form.m_SystemSolution.searchFoldersCount; i++)
-                {
-                    form.m_SystemSolution.searchFolderNum = i;
-                    form.m_SystemSolution.searchFolderEnable = form.m_SystemSolution.searchFolderPath == m_Drive;
-                }
+                SearchOnly(form.m_SystemSolution, m_Drive);
                 form.m_SystemSolution.OnScaningFinish += abort => m_Finished.Set();
                 form.m_SystemSolution.OnCleaningFinish += abort => m_Finished.Set();
                 Host.UntickTheSelectedEntryAndFix(form, m_Finished, InTree("empty"));
