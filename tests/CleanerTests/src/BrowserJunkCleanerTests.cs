@@ -7,7 +7,7 @@ using Xunit;
 namespace CleanerTests
 {
     /// <summary>
-    /// CIFileClass with handlers subscribed the way 001's Form1 subscribes them.
+    /// CIFileClass with handlers subscribed the way BrowserJunkCleanerTest's Form1 subscribes them.
     /// </summary>
     public class BrowserJunkCleanerTests
     {

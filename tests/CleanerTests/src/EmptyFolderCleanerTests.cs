@@ -8,8 +8,8 @@ using Xunit;
 namespace CleanerTests
 {
     /// <summary>
-    /// CEmptyFolderClass with handlers subscribed the way 002's Form1 subscribes them, searching
-    /// the stand-in's D drive and no other.
+    /// CEmptyFolderClass with handlers subscribed the way EmptyFolderCleanerTest's Form1 subscribes
+    /// them, searching the stand-in's D drive and no other.
     /// </summary>
     public class EmptyFolderCleanerTests
     {

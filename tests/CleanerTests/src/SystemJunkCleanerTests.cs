@@ -8,8 +8,8 @@ using Xunit;
 namespace CleanerTests
 {
     /// <summary>
-    /// CJunkFileClass with handlers subscribed the way 008's Form1 subscribes them, on the
-    /// stand-in's folders and its D drive.
+    /// CJunkFileClass with handlers subscribed the way SystemJunkCleanerTest's Form1 subscribes
+    /// them, on the stand-in's folders and its D drive.
     /// </summary>
     public class SystemJunkCleanerTests
     {
