@@ -141,8 +141,8 @@ namespace BrowserJunkCleaner
     /// connection points.
     /// </summary>
     [System.Runtime.InteropServices.ComSourceInterfaces("BrowserJunkCleaner._IIFileEvents\0\0")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(2)))]
-    [System.Runtime.InteropServices.ClassInterface(((short)(0)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.Guid("CB3A5067-4D6A-4ED1-8484-415A1D649932")]
     public class CIFileClass : CleanerComponents.JunkFileComponent<BrowserJunkCleaner._IIFileEvents>, BrowserJunkCleaner.IIFile, BrowserJunkCleaner.CIFile, BrowserJunkCleaner._IIFileEvents_Event
     {
@@ -271,7 +271,7 @@ namespace BrowserJunkCleaner
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("A9021037-739A-4829-B656-FD35DD31B7E3")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     public interface IIFile
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -317,13 +317,13 @@ namespace BrowserJunkCleaner
     }
 
     /// <summary>
-    /// Outgoing event interface. InterfaceType 2 makes it dispatch-only, so the component calls
+    /// Outgoing event interface. InterfaceIsIDispatch makes it dispatch-only, so the component calls
     /// these methods by DispId through IDispatch and the sink's method names do not matter.
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("B034FFA3-BFA0-46F9-BE48-DC5A69A3FE4E")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(4096)))]
-    [System.Runtime.InteropServices.InterfaceType(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IIFileEvents
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

@@ -15,58 +15,58 @@ namespace EmptyFolderCleaner
     /// </summary>
     [GuidAttribute("931A1177-61F5-4E94-92DE-B6E2A9A7617B")]
     [ComImportAttribute()]
-    [TypeLibTypeAttribute(((System.Int16)(4160)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface IEmptyFolder
     {
         
-        [DispIdAttribute(((int)(1)))]
+        [DispIdAttribute(1)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void ScaningStart();
         
-        [DispIdAttribute(((int)(2)))]
+        [DispIdAttribute(2)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void ScaningAbort();
         
-        [DispIdAttribute(((int)(3)))]
+        [DispIdAttribute(3)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void CleaningStart();
         
-        [DispIdAttribute(((int)(4)))]
+        [DispIdAttribute(4)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void CleaningAbort();
 
-        [DispIdAttribute(((int)(5)))]
+        [DispIdAttribute(5)]
         int operation { get; }
 
-        [DispIdAttribute(((int)(6)))]
+        [DispIdAttribute(6)]
         uint searchFoldersCount { get; }
 
-        [DispIdAttribute(((int)(7)))]
+        [DispIdAttribute(7)]
         uint searchFolderNum { get; set; }
 
-        [DispIdAttribute(((int)(8)))]
+        [DispIdAttribute(8)]
         string searchFolderPath { get; }
 
-        [DispIdAttribute(((int)(9)))]
+        [DispIdAttribute(9)]
         bool searchFolderEnable { get; set; }
 
-        [DispIdAttribute(((int)(10)))]
+        [DispIdAttribute(10)]
         uint emptyFoldersCount { get; }
 
-        [DispIdAttribute(((int)(11)))]
+        [DispIdAttribute(11)]
         uint emptyFolderNum { get; set; }
 
-        [DispIdAttribute(((int)(12)))]
+        [DispIdAttribute(12)]
         string emptyFolderPath { get; }
 
-        [DispIdAttribute(((int)(13)))]
+        [DispIdAttribute(13)]
         bool emptyFolderSelect { get; set; }
     }
     
     [GuidAttribute("DB1FF145-0E4C-4B9A-8C9F-97CC6632DF1E")]
-    [TypeLibTypeAttribute(((System.Int16)(4096)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     [ComImportAttribute()]
-    [InterfaceTypeAttribute(((System.Int16)(2)))]
+    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IEmptyFolderEvents
     {
         
@@ -74,31 +74,31 @@ namespace EmptyFolderCleaner
         /// The error code is passed through unchanged; its meaning is defined by the native
         /// component.
         /// </summary>
-        [DispIdAttribute(((int)(10)))]
+        [DispIdAttribute(10)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void OnError([InAttribute()] int error);
         
-        [DispIdAttribute(((int)(20)))]
+        [DispIdAttribute(20)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void OnProgress([MarshalAs(UnmanagedType.BStr)] [InAttribute()] string itemName, [InAttribute()] int Progress);
         
-        [DispIdAttribute(((int)(30)))]
+        [DispIdAttribute(30)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void OnItemChanged([MarshalAs(UnmanagedType.BStr)] [InAttribute()] string itemName, [InAttribute()] int index);
         
-        [DispIdAttribute(((int)(40)))]
+        [DispIdAttribute(40)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void OnScaningStart();
         
-        [DispIdAttribute(((int)(50)))]
+        [DispIdAttribute(50)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void OnScaningFinish([InAttribute()] bool Abort);
         
-        [DispIdAttribute(((int)(60)))]
+        [DispIdAttribute(60)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void OnCleaningStart();
         
-        [DispIdAttribute(((int)(70)))]
+        [DispIdAttribute(70)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void OnCleaningFinish([InAttribute()] bool Abort);
     }
@@ -110,29 +110,29 @@ namespace EmptyFolderCleaner
     [ComSourceInterfacesAttribute("EmptyFolderCleaner._IEmptyFolderEvents\0\0")]
     [GuidAttribute("4B62B8C9-3E42-4FE3-A1BD-9E71B07E1B07")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
-    [TypeLibTypeAttribute(((System.Int16)(2)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     public class CEmptyFolderClass : CleanerComponents.Component<_IEmptyFolderEvents>, IEmptyFolder, CEmptyFolder, _IEmptyFolderEvents_Event
     {
         
-        [DispIdAttribute(((int)(1)))]
+        [DispIdAttribute(1)]
         public virtual void ScaningStart()
         {
             Run(Scan);
         }
         
-        [DispIdAttribute(((int)(2)))]
+        [DispIdAttribute(2)]
         public virtual void ScaningAbort()
         {
             m_Abort = true;
         }
         
-        [DispIdAttribute(((int)(3)))]
+        [DispIdAttribute(3)]
         public virtual void CleaningStart()
         {
             Run(Clean);
         }
         
-        [DispIdAttribute(((int)(4)))]
+        [DispIdAttribute(4)]
         public virtual void CleaningAbort()
         {
             m_Abort = true;

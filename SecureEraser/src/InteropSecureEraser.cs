@@ -110,14 +110,14 @@ namespace SecureEraser {
     }
     
     /// <summary>
-    /// ClassInterface(0) is ClassInterfaceType.None, so no class interface is generated; callers
+    /// With ClassInterfaceType.None no class interface is generated; callers
     /// reach the native object only through ISecureEraser and the events interface. The listed
     /// source interface lets the runtime wire the event delegates to the native connection point.
     /// </summary>
-    [ClassInterface(((short)(0)))]
+    [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("SecureEraser._ISecureEraserEvents\0\0")]
     [Guid("AAEEC235-3E42-4FE3-A1BD-9E71B07E1BAA")]
-    [TypeLibType(((short)(2)))]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class CSecureEraserClass : CleanerComponents.Component<_ISecureEraserEvents>, ISecureEraser, CSecureEraser, _ISecureEraserEvents_Event {
         
         // Methods
@@ -292,10 +292,10 @@ namespace SecureEraser {
     }
     
     /// <summary>
-    /// TypeLibType 4160 combines the dual and dispatchable flags, so these methods can be reached
-    /// through the vtable or by DispId.
+    /// The dual and dispatchable flags let these methods be reached through the vtable or by
+    /// DispId.
     /// </summary>
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     [Guid("AA5987BB-61F5-4E94-92DE-B6E2A9A761AA")]
     [ComImport()]
     public interface ISecureEraser {
@@ -328,12 +328,12 @@ namespace SecureEraser {
     }
     
     /// <summary>
-    /// InterfaceType(2) is InterfaceIsIDispatch, so the native side raises these events by DISPID
+    /// InterfaceIsIDispatch: the native side raises these events by DISPID
     /// through IDispatch::Invoke; each DispId here must match what the component fires, or that
     /// event is silently dropped.
     /// </summary>
-    [TypeLibType(((short)(4096)))]
-    [InterfaceType(((short)(2)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("AA02D3EF-0E4C-4B9A-8C9F-97CC6632DFAA")]
     [ComImport()]
     public interface _ISecureEraserEvents {

@@ -292,8 +292,8 @@ namespace SystemJunkCleaner
 
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("089439B6-FDBE-4A74-B7B9-31BEC78DEB2E")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(4096)))]
-    [System.Runtime.InteropServices.InterfaceType(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IJunkFileEvents
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
