@@ -25,13 +25,13 @@ namespace SecureEraser
         private void Init()
         {
             IConnectionPoint tmpConnectionPoint = null;
-            // IID of the outgoing event interface. It must match the interface the native
-            // component raises its events through, or the lookup finds no connection point.
-            Guid tmpIID = new Guid("AA02D3EF-0E4C-4B9A-8C9F-97CC6632DFAA");
+            // IID of the outgoing event interface, the one the native component raises its events
+            // through.
+            Guid iid = typeof(_ISecureEraserEvents).GUID;
 
             // A failing HRESULT here surfaces as an exception. m_ConnectionPoint then stays null,
             // so the next add retries the lookup.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tmpConnectionPoint);
             m_ConnectionPoint = tmpConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }

@@ -31,14 +31,14 @@ namespace SystemJunkCleaner
 m_ConnectionPoint = null;
 
     System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPOut = null;
-    // This GUID names the outgoing event interface whose connection point is requested. It has to
-    // match the interface the sink helper implements, or no events arrive.
-    System.Guid temp_System_Guid = new Guid( new byte[]{182, 57, 148, 8, 190, 253, 116, 74, 183, 185, 49, 190, 199, 141, 235, 46});
+    // The outgoing event interface whose connection point is requested: the one the sink helper
+    // implements.
+    System.Guid iid = typeof(_IJunkFileEvents).GUID;
     // If the lookup fails it throws out of Init before the list is created, so no sink gets
     // recorded.
-    m_ConnectionPointContainer.FindConnectionPoint(ref temp_System_Guid, out pCPOut);
+    m_ConnectionPointContainer.FindConnectionPoint(ref iid, out pCPOut);
 
-    m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCPOut;
+    m_ConnectionPoint = pCPOut;
 m_aEventSinkHelpers = new System.Collections.ArrayList();
     
         }
