@@ -55,9 +55,9 @@ namespace SecureEraser {
         /// The null check keeps an event with no subscriber from throwing back across the COM
         /// boundary into the native caller.
         /// </summary>
-        public void OnError(int a) {
+        public void OnError(int error) {
             if ((m_OnErrorDelegate != null)) {
-                m_OnErrorDelegate(a);
+                m_OnErrorDelegate(error);
             }
         }
         
@@ -65,18 +65,18 @@ namespace SecureEraser {
         /// The item name arrives as a BSTR and is marshaled to a managed string before the handler
         /// runs.
         /// </summary>
-        public void OnProgress(string a, int b) {
+        public void OnProgress(string itemName, int progress) {
             if ((m_OnProgressDelegate != null)) {
-                m_OnProgressDelegate(a, b);
+                m_OnProgressDelegate(itemName, progress);
             }
         }
         
         /// <summary>
         /// The handler gets the position the native queue assigned to the added item.
         /// </summary>
-        public void OnAddItemFinished(uint a) {
+        public void OnAddItemFinished(uint index) {
             if ((m_OnAddItemFinishedDelegate != null)) {
-                m_OnAddItemFinishedDelegate(a);
+                m_OnAddItemFinishedDelegate(index);
             }
         }
         
@@ -102,9 +102,9 @@ namespace SecureEraser {
         /// The flag is the Abort parameter of the event, so a handler can tell an aborted wipe from
         /// a completed one.
         /// </summary>
-        public void OnCleaningFinish(bool a) {
+        public void OnCleaningFinish(bool abort) {
             if ((m_OnCleaningFinishDelegate != null)) {
-                m_OnCleaningFinishDelegate(a);
+                m_OnCleaningFinishDelegate(abort);
             }
         }
     }
