@@ -86,12 +86,12 @@ namespace BrowserJunkCleanerTest
             bAbort.Enabled = true;
         }
 
-        public void OnScanFinish(bool item)
+        public void OnScanFinish(bool isAbort)
         {
             bStart.Enabled = true;
             bAbort.Enabled = false;
             
-            if (item)
+            if (isAbort)
                 bFix.Enabled = false;
             else
                 bFix.Enabled = true;
@@ -126,12 +126,12 @@ namespace BrowserJunkCleanerTest
             Lint.Text = str;
         }
 
-        public void OnCleanFinish(bool item)
+        public void OnCleanFinish(bool isAbort)
         {
             bStart.Enabled = true;
             bAbort.Enabled = false;
 
-            if (item)
+            if (isAbort)
                 bFix.Enabled = false;
             else
                 bFix.Enabled = true;

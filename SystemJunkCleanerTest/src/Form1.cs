@@ -179,13 +179,13 @@ namespace SystemJunkCleanerTest
         }
 
         //event handler, called when scanning was finished
-        //item = true - scanning operation was interrupted, false - was finished properly
-        public void OnScanFinish(bool item)
+        //isAbort = true - scanning operation was interrupted, false - was finished properly
+        public void OnScanFinish(bool isAbort)
         {
             bStart.Enabled = true;
             bAbort.Enabled = false;
             // Fixing is offered only after a scan that ran to the end.
-            if (item == false) bFix.Enabled = true;
+            if (isAbort == false) bFix.Enabled = true;
             else bFix.Enabled = false;
             CLB_Disk.Enabled = true;
         }
@@ -215,11 +215,11 @@ namespace SystemJunkCleanerTest
         }
 
         //event handler, called when cleaning operation was finished
-        public void OnCleanFinish(bool item)
+        public void OnCleanFinish(bool isAbort)
         {
             bStart.Enabled = true;
             bAbort.Enabled = false;
-            if (item == false) bFix.Enabled = true;
+            if (isAbort == false) bFix.Enabled = true;
             else bFix.Enabled = false;
             CLB.Items.Clear();
             String tmp;

@@ -27,8 +27,8 @@ namespace CleanerTests
         {
             m_Junk.OnError += error => m_Errors.Add(error);
             m_Junk.OnScaningItemChanged += (name, category) => m_Listed[m_Junk.FilePath] = category;
-            m_Junk.OnScanFinish += item => { m_Aborted = item; m_Finished.Set(); };
-            m_Junk.OnCleanFinish += item => { m_Aborted = item; m_Finished.Set(); };
+            m_Junk.OnScanFinish += isAbort => { m_Aborted = isAbort; m_Finished.Set(); };
+            m_Junk.OnCleanFinish += isAbort => { m_Aborted = isAbort; m_Finished.Set(); };
             string drive = Path.Combine(Environment.GetEnvironmentVariable("WINHOST"), "D");
             for (uint i = 0; i < m_Junk.searchFoldersCount; i++)
             {
@@ -163,8 +163,8 @@ namespace CleanerTests
             string kept = Host.File(Host.Folder("APPDATA", "Microsoft", "Windows", "Recent"), "kept.lnk");
             using (SystemJunkCleanerTest.Form1 form = new SystemJunkCleanerTest.Form1())
             {
-                form.m_Junk.OnScanFinish += item => m_Finished.Set();
-                form.m_Junk.OnCleanFinish += item => m_Finished.Set();
+                form.m_Junk.OnScanFinish += isAbort => m_Finished.Set();
+                form.m_Junk.OnCleanFinish += isAbort => m_Finished.Set();
                 Host.UntickTheSelectedEntryAndFix(form, m_Finished, kept);
             }
             Assert.True(File.Exists(kept));
