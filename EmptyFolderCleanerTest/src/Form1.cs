@@ -51,10 +51,9 @@ namespace EmptyFolderCleanerTest
         //调用类中的信息函数，用来输出信息
         public void OnItemChanged(string strN, int itemIndex)
         {
-            // Rows are added only during a scan (operation 1, matching SC_SCANING_START). Each row
-            // reads "index*path", and CLB_ItemCheck parses the index back out of that
-            // prefix.
-            if (m_SystemSolution.operation == 1)
+            // Rows are added only during a scan. Each row reads "index*path", and CLB_ItemCheck
+            // parses the index back out of that prefix.
+            if (m_SystemSolution.operation == (int)EmptyFolderOperation.SC_SCANING_START)
             {
                 string str1 = itemIndex.ToString();
                 str1 += "*";
