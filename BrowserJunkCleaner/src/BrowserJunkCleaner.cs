@@ -135,8 +135,7 @@ namespace BrowserJunkCleaner
     }
 
     /// <summary>
-    /// Managed view of the native component's coclass. ComImport means instances are created
-    /// through COM by this Guid, and ComSourceInterfaces names _IIFileEvents as the outgoing event
+    /// The component's coclass. ComSourceInterfaces names _IIFileEvents as the outgoing event
     /// interface, so events added through _IIFileEvents_Event are wired to sink helpers over
     /// connection points.
     /// </summary>

@@ -8,8 +8,7 @@ using System.Runtime.InteropServices;
 namespace ToolbarCleaner
 {
 	/// <summary>
-	/// Runtime-callable wrapper for the native class; the GUID must match the registered coclass or
-	/// creation fails.
+	/// The component's coclass, the toolbar cleaner itself.
 	/// </summary>
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ClassInterface(ClassInterfaceType.None)]
