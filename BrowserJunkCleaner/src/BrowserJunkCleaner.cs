@@ -316,8 +316,8 @@ namespace BrowserJunkCleaner
     }
 
     /// <summary>
-    /// Outgoing event interface. InterfaceIsIDispatch makes it dispatch-only, so the component calls
-    /// these methods by DispId through IDispatch and the sink's method names do not matter.
+    /// Outgoing event interface. InterfaceIsIDispatch makes it dispatch-only, so the component
+    /// calls these methods by DispId through IDispatch and the sink's method names do not matter.
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("B034FFA3-BFA0-46F9-BE48-DC5A69A3FE4E")]
